@@ -20,6 +20,40 @@ namespace 数据分析处理软件
 {
     public partial class Form1 : Form
     {
+        // Labels of the report's information block (three rows of three), filled in by the info grid.
+        private string[,] Fileinfo = new string[,] {
+                { "Report No.", "Customer", "Meter model" },
+                { "Serial No.", "Pipe size", "Fluid" },
+                { "Test date", "Location", "Tester" }
+            };
+        // Extra text at the end of each information row, with a line to sign on.
+        private string[] Fileinfo_ex = new string[] { "Inspector:", "Reviewer:", "Approver:" };
+        // The rows of the last query, as both exports write them.
+        public List<SampleData_points> ls_data_Filtered_show = new List<SampleData_points>();
+        // Each x_ value holds its text box's number while its isChange_ flag is set (see the Leave handlers).
+        private bool isChange_measure_value_4;
+        private double x_measure_value_4;
+        private bool isChange_paramSettng_value_1;
+        private bool isChange_paramSettng_value_2;
+        private bool isChange_paramSettng_value_5;
+        private bool isChange_paramSettng_value_8;
+        private double x_paramSetting_value_1;
+        private double x_paramSetting_value_2;
+        private double x_paramSetting_value_5;
+        private double x_paramSetting_value_8;
+
+        public Form1()
+        {
+            InitializeComponent();
+            for (int k = 0; k < Y_axis_withoutUnit_lables.Length; k++)
+            {
+                dgv_range.Rows.Add(Y_axis_withoutUnit_lables[k], "-1000000000", "1000000000", true);
+            }
+            for (int i = 0; i < Fileinfo.Length; i++)
+            {
+                dgv_info.Rows.Add((i + 1).ToString(), Fileinfo[i / 3, i % 3], "");
+            }
+        }
 
         #region 数据源批处理excel
         /// <summary>
