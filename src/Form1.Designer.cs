@@ -90,6 +90,7 @@ namespace 数据分析处理软件
             this.btn_query.TabIndex = 3;
             this.btn_query.Text = "Query";
             this.btn_query.UseVisualStyleBackColor = true;
+            this.btn_query.Click += new System.EventHandler(this.btn_query_Click);
             // 
             // zedGraphControl1
             // 

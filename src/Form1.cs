@@ -13,6 +13,7 @@ using ZedGraph;
 using NPOI.XSSF.UserModel;
 using System.Data.SQLite;
 using System.Drawing.Imaging;
+using System.Globalization;
 using HorizontalAlignment = NPOI.SS.UserModel.HorizontalAlignment;
 using BorderStyle = NPOI.SS.UserModel.BorderStyle;
 
@@ -52,6 +53,66 @@ namespace 数据分析处理软件
             for (int i = 0; i < Fileinfo.Length; i++)
             {
                 dgv_info.Rows.Add((i + 1).ToString(), Fileinfo[i / 3, i % 3], "");
+            }
+            GraphPane pane = zedGraphControl1.GraphPane;
+            pane.Title.Text = "Flow meter records";
+            pane.XAxis.Title.Text = "Time";
+            pane.XAxis.Type = AxisType.Date;
+            pane.XAxis.Scale.Format = "MM-dd HH:mm";
+            pane.YAxis.Title.Text = "Value";
+        }
+
+        // The unit of each measurement, in the order of Y_axis_withoutUnit_lables.
+        private static readonly string[] Y_axis_units = new string[] {
+                "m³/h", "m/s", "m³", "m³", "m³", "kW", "kWh", "kWh", "°C", "°C"
+            };
+
+        private void btn_query_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                // Min of measurement k in b[k], its Max in b[k + 10].
+                double[] b = new double[20];
+                for (int k = 0; k < 10; k++)
+                {
+                    b[k] = Convert.ToDouble(dgv_range.Rows[k].Cells[1].Value, CultureInfo.InvariantCulture);
+                    b[k + 10] = Convert.ToDouble(dgv_range.Rows[k].Cells[2].Value, CultureInfo.InvariantCulture);
+                }
+                DataTable dt = getUserInfo(tb_tableName.Text, b[0], b[1], b[2], b[3], b[4], b[5], b[6], b[7], b[8], b[9],
+                    b[10], b[11], b[12], b[13], b[14], b[15], b[16], b[17], b[18], b[19]);
+                ls_data_Filtered_show.Clear();
+                foreach (DataRow row in dt.Rows)
+                {
+                    SampleData_points point = new SampleData_points { date = (DateTime)row["Time"], info = new double[10], units = Y_axis_units };
+                    for (int k = 0; k < 10; k++)
+                    {
+                        // The columns are named after the labels, with "_" for each space.
+                        point.info[k] = Convert.ToDouble(row[Y_axis_withoutUnit_lables[k].Replace(' ', '_')]);
+                    }
+                    ls_data_Filtered_show.Add(point);
+                }
+                GraphPane pane = zedGraphControl1.GraphPane;
+                pane.CurveList.Clear();
+                ColorSymbolRotator colors = new ColorSymbolRotator();
+                for (int k = 0; k < 10; k++)
+                {
+                    if (!Convert.ToBoolean(dgv_range.Rows[k].Cells[3].Value))
+                    {
+                        continue;
+                    }
+                    PointPairList points = new PointPairList();
+                    foreach (SampleData_points point in ls_data_Filtered_show)
+                    {
+                        points.Add(new XDate(point.date), point.info[k]);
+                    }
+                    pane.AddCurve(Y_axis_withoutUnit_lables[k], points, colors.NextColor, SymbolType.None);
+                }
+                zedGraphControl1.AxisChange();
+                zedGraphControl1.Invalidate();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
             }
         }
 

@@ -45,6 +45,21 @@ namespace DataAnalysis.Tests
             Raise(box, "OnLeave", EventArgs.Empty);
         }
 
+        // Sets the query to 01:00 to 04:00 of the stand-in's day with Flow rate at most 50 and only
+        // Flow rate and CH1 temperature shown, then clicks Query.
+        protected void Query()
+        {
+            Find<DateTimePicker>("dtp_startTime").Value = new DateTime(2026, 3, 1, 1, 0, 0);
+            Find<DateTimePicker>("dtp_endTime").Value = new DateTime(2026, 3, 1, 4, 0, 0);
+            DataGridView range = Find<DataGridView>("dgv_range");
+            range.Rows[0].Cells[2].Value = "50";
+            for (int k = 0; k < 10; k++)
+            {
+                range.Rows[k].Cells[3].Value = k == 0 || k == 8;
+            }
+            Find<Button>("btn_query").PerformClick();
+        }
+
         // Runs action and closes every message box that it opens; returns how many it closed.
         protected static int CloseMessageBoxes(Action action)
         {
