@@ -36,7 +36,7 @@ namespace 数据分析处理软件
             for (int k = 0; k < len; k++)
             {
                 //create a row
-                IRow rowheader = sheet1.CreateRow(location[k].X);
+                IRow rowheader = sheet1.GetRow(location[k].X) ?? sheet1.CreateRow(location[k].X);
                 //Set heading cell style
                 ICellStyle headerStyle = hssfworkbook.CreateCellStyle();
                 headerStyle.Alignment = HorizontalAlignment.Center;
@@ -76,9 +76,9 @@ namespace 数据分析处理软件
                 //write the content of table
                 for (int j = 0; j < dtSources[k].Rows.Count; ++j)
                 {
-                    // Data rows start directly below the header row.
+                    // Data rows start directly below the header row; tables side by side share them.
                     int currentRow = j + location[k].X + 1;
-                    IRow row = sheet1.CreateRow(currentRow);
+                    IRow row = sheet1.GetRow(currentRow) ?? sheet1.CreateRow(currentRow);
 
                     //cell font style
                     for (int i = 0; i < dtSources[k].Columns.Count; ++i)
@@ -327,9 +327,8 @@ namespace 数据分析处理软件
             for (int j = 0; j < len; ++j)
             {
                 // The table name goes in the row just above each header, so every location[j].X
-                // must be at least 1. Recreating this row also wipes anything written there
-                // earlier.
-                IRow row = sheet1.CreateRow(location[j].X-1);
+                // must be at least 1. Tables side by side share this row.
+                IRow row = sheet1.GetRow(location[j].X - 1) ?? sheet1.CreateRow(location[j].X - 1);
                 // The merge runs from Y to Y + column count, which covers the table plus its extra
                 // merged cell. With 3 columns at Y = 0 it spans cells 0 to 3.
                 CellRangeAddress region1 = new CellRangeAddress(location[j].X - 1, location[j].X - 1, location[j].Y, location[j].Y + dtSources[j].Columns.Count);

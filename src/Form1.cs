@@ -139,7 +139,7 @@ namespace 数据分析处理软件
             for (int i = 0; i < len; i++)
             {
                 //创建第一行列头
-                IRow rowHeader = sheet.CreateRow(location[i].X);
+                IRow rowHeader = sheet.GetRow(location[i].X) ?? sheet.CreateRow(location[i].X);
                 //样式
                 var headStyle = workbook.CreateCellStyle();
                 //设置样式大概有 行高  列宽  前景填充色  背景填充色  边框样式  字体样式  对齐方式  数据格式  
@@ -188,10 +188,9 @@ namespace 数据分析处理软件
                 for (int j = 0; j < dtSources[i].Rows.Count; j++)
                 {
                     // Data rows start right under the header row, so table i uses rows X+1 through
-                    // X+Rows.Count. Tables placed at overlapping rows would overwrite each other's
-                    // rows.
+                    // X+Rows.Count. Tables placed side by side share these rows.
                     int rowIndex = j + location[i].X + 1;
-                    IRow row = sheet.CreateRow(rowIndex);//创建行
+                    IRow row = sheet.GetRow(rowIndex) ?? sheet.CreateRow(rowIndex);//创建行
                     for (int k = 0; k < dtSources[i].Columns.Count; k++)
                     {
                         DataColumn column = dtSources[i].Columns[k];
@@ -438,10 +437,10 @@ namespace 数据分析处理软件
             style_1.VerticalAlignment = VerticalAlignment.Center;
             for (int i = 0; i < len; i++)
             {
-                // Captions are written last into row X-1, which replaces any row already at that
-                // index. A table therefore needs X of at least 1, and X-1 must not fall on the
-                // title, the info rows or another table.
-                IRow row_1 = sheet.CreateRow(location[i].X - 1);
+                // Captions are written last into row X-1, which tables side by side share. A
+                // table therefore needs X of at least 1, and X-1 must not fall on the title, the
+                // info rows or another table's body.
+                IRow row_1 = sheet.GetRow(location[i].X - 1) ?? sheet.CreateRow(location[i].X - 1);
                 // The merge spans Columns.Count + 1 cells, which is the table's real width once
                 // the extra first-column cell is counted.
                 CellRangeAddress cellRangeAddre = new CellRangeAddress(location[i].X - 1, location[i].X - 1, location[i].Y, location[i].Y + dtSources[i].Columns.Count);//合并单元格
