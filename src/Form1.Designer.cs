@@ -370,6 +370,7 @@ namespace 数据分析处理软件
             this.btn_export.TabIndex = 28;
             this.btn_export.Text = "Export";
             this.btn_export.UseVisualStyleBackColor = true;
+            this.btn_export.Click += new System.EventHandler(this.btn_export_Click);
             // 
             // Form1
             // 

@@ -116,6 +116,69 @@ namespace 数据分析处理软件
             }
         }
 
+        private void btn_export_Click(object sender, EventArgs e)
+        {
+            SaveFileDialog dialog = new SaveFileDialog();
+            dialog.Filter = "Excel workbook (*.xlsx)|*.xlsx|Excel 97-2003 workbook (*.xls)|*.xls";
+            if (dialog.ShowDialog() == DialogResult.OK)
+            {
+                ExportReport(dialog.FileName);
+            }
+        }
+
+        // Writes the report of the window as it shows now: .xls through Export_ForUp03, any other
+        // name through Export_ForUp07.
+        public void ExportReport(string excelName)
+        {
+            string picFilePath = Path.Combine(Path.GetTempPath(), "flow_graph.jpg");
+            zedGraphControl1.GetImage().Save(picFilePath, ImageFormat.Jpeg);
+            string[,] info = new string[3, 3];
+            for (int i = 0; i < Fileinfo.Length; i++)
+            {
+                info[i / 3, i % 3] = Convert.ToString(dgv_info.Rows[i].Cells[2].Value);
+            }
+            DataTable[] tables = new DataTable[] {
+                ParameterTable(lb_measure_value_4.Text, t_measure_value_4.Text, t_measure_unit_4.Text,
+                    lb_measure_value_5.Text, t_measure_value_5.Text, ""),
+                ParameterTable(lb_paramSetting_value_1.Text, tb_paramSetting_value_1.Text, tb_paramSetting_unit_1.Text,
+                    lb_paramSetting_value_2.Text, tb_paramSetting_value_2.Text, tb_paramSetting_unit_2.Text,
+                    lb_paramSetting_value_5.Text, tb_paramSetting_value_5.Text, tb_paramSetting_unit_5.Text,
+                    lb_paramSetting_value_8.Text, tb_paramSetting_value_8.Text, tb_paramSetting_unit_8.Text)
+            };
+            string[] names = new string[] { "Measurement parameters", "Setting parameters" };
+            Point[] location = new Point[] { new Point(7, 0), new Point(7, 5) };
+            List<int> datalist = new List<int>();
+            for (int k = 0; k < 10; k++)
+            {
+                if (Convert.ToBoolean(dgv_range.Rows[k].Cells[3].Value))
+                {
+                    datalist.Add(k + 1);
+                }
+            }
+            if (Path.GetExtension(excelName).ToLowerInvariant() == ".xls")
+            {
+                Export_ForUp03(excelName, tables, names, location, tables.Length, picFilePath, info, datalist);
+            }
+            else
+            {
+                Export_ForUp07(excelName, tables, names, location, tables.Length, picFilePath, info, datalist);
+            }
+        }
+
+        // A table of Parameter, Value and Unit rows, from the texts given three at a time.
+        private static DataTable ParameterTable(params string[] texts)
+        {
+            DataTable table = new DataTable();
+            table.Columns.Add("Parameter");
+            table.Columns.Add("Value");
+            table.Columns.Add("Unit");
+            for (int i = 0; i < texts.Length; i += 3)
+            {
+                table.Rows.Add(texts[i], texts[i + 1], texts[i + 2]);
+            }
+            return table;
+        }
+
         #region 数据源批处理excel
         /// <summary>
         /// For up 07

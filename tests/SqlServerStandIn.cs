@@ -46,6 +46,8 @@ namespace DataAnalysis.Tests
 
         public void Dispose()
         {
+            // A pooled connection to this stand-in would fail the next class's first query.
+            SqlConnection.ClearAllPools();
             process.Kill();
             process.WaitForExit();
         }
