@@ -94,7 +94,7 @@ def read_value(r):
         size = r.unpack("<B")
         if size == 0:
             return None
-        return r.unpack("<d") if size == 8 else r.unpack("<f")
+        return r.unpack("<d")
     raise ValueError("parameter type 0x%02X is not supported by the stand-in" % kind)
 
 
@@ -123,9 +123,7 @@ def parse_rpc(data):
 
 def result_tokens(cursor):
     rows = cursor.fetchall()
-    columns = [d[0] for d in cursor.description or []]
-    if not columns:
-        return done(0xFF, 0x10, cursor.rowcount if cursor.rowcount > 0 else 0)
+    columns = [d[0] for d in cursor.description]
     dates = [any(isinstance(row[i], datetime.datetime) for row in rows) for i in range(len(columns))]
     out = struct.pack("<BH", 0x81, len(columns))
     for name, is_date in zip(columns, dates):
