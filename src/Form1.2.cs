@@ -73,6 +73,27 @@ namespace 数据分析处理软件
                     }
                 }
 
+                //set time cell style
+                ICellStyle cellStyle1 = hssfworkbook.CreateCellStyle();
+                cellStyle1.Alignment = HorizontalAlignment.Left;
+                cellStyle1.BorderBottom = BorderStyle.Thin;
+                cellStyle1.BorderLeft = BorderStyle.Thin;
+                cellStyle1.BorderRight = BorderStyle.Thin;
+                cellStyle1.BorderTop = BorderStyle.Thin;
+                //cell contents style
+                ICellStyle cellStyle2 = hssfworkbook.CreateCellStyle();
+                cellStyle2.Alignment = HorizontalAlignment.Center;
+                cellStyle2.BorderBottom = BorderStyle.Thin;
+                cellStyle2.BorderLeft = BorderStyle.Thin;
+                cellStyle2.BorderRight = BorderStyle.Thin;
+                cellStyle2.BorderTop = BorderStyle.Thin;
+                //font style of two cells
+                IFont	font1 = hssfworkbook.CreateFont();
+                font1.FontName = "Arial";
+                font1.FontHeightInPoints = 10;
+                font1.IsBold = false;
+                cellStyle1.SetFont(font1);
+                cellStyle2.SetFont(font1);
                 //write the content of table
                 for (int j = 0; j < dtSources[k].Rows.Count; ++j)
                 {
@@ -87,27 +108,6 @@ namespace 数据分析处理软件
                         
                         ICell cell;
 
-                        //set time cell style
-                        ICellStyle cellStyle1 = hssfworkbook.CreateCellStyle();
-                        cellStyle1.Alignment = HorizontalAlignment.Left;
-                        cellStyle1.BorderBottom = BorderStyle.Thin;
-                        cellStyle1.BorderLeft = BorderStyle.Thin;
-                        cellStyle1.BorderRight = BorderStyle.Thin;
-                        cellStyle1.BorderTop = BorderStyle.Thin;
-                        //cell contents style
-                        ICellStyle cellStyle2 = hssfworkbook.CreateCellStyle();
-                        cellStyle2.Alignment = HorizontalAlignment.Center;
-                        cellStyle2.BorderBottom = BorderStyle.Thin;
-                        cellStyle2.BorderLeft = BorderStyle.Thin;
-                        cellStyle2.BorderRight = BorderStyle.Thin;
-                        cellStyle2.BorderTop = BorderStyle.Thin;
-                        //font style of two cells
-                        IFont	font1 = hssfworkbook.CreateFont();
-                        font1.FontName = "Arial";
-                        font1.FontHeightInPoints = 10;
-                        font1.IsBold = false;
-                        cellStyle1.SetFont(font1);
-                        cellStyle2.SetFont(font1);
                         //merge two cells for the time column
                         if (i == 0)
                         {

@@ -248,6 +248,29 @@ namespace 数据分析处理软件
                         rowHeader.GetCell(location[i].Y + dtSources[i].Columns[j].Ordinal + 1).CellStyle = headStyle;
                     }
                 }
+                var normalStyle = workbook.CreateCellStyle();//样式1
+                var normalStyle_else = workbook.CreateCellStyle();//样式2
+                //对齐方式
+                normalStyle.Alignment = HorizontalAlignment.Left;
+                //边框
+                normalStyle.BorderBottom = BorderStyle.Thin;
+                normalStyle.BorderLeft = BorderStyle.Thin;
+                normalStyle.BorderRight = BorderStyle.Thin;
+                normalStyle.BorderTop = BorderStyle.Thin;
+                //对齐方式 "其它的"
+                normalStyle_else.Alignment = HorizontalAlignment.Center;
+                //边框
+                normalStyle_else.BorderBottom = BorderStyle.Thin;
+                normalStyle_else.BorderLeft = BorderStyle.Thin;
+                normalStyle_else.BorderRight = BorderStyle.Thin;
+                normalStyle_else.BorderTop = BorderStyle.Thin;
+                //字体
+                var font_normal = workbook.CreateFont();
+                font_normal.FontName = "Arial";
+                font_normal.FontHeightInPoints = 10;
+                font_normal.IsBold = false;//加粗
+                normalStyle.SetFont(font_normal);
+                normalStyle_else.SetFont(font_normal);
                 for (int j = 0; j < dtSources[i].Rows.Count; j++)
                 {
                     // Data rows start right under the header row, so table i uses rows X+1 through
@@ -258,29 +281,6 @@ namespace 数据分析处理软件
                     {
                         DataColumn column = dtSources[i].Columns[k];
                         ICell cell;
-                        var normalStyle = workbook.CreateCellStyle();//样式1
-                        var normalStyle_else = workbook.CreateCellStyle();//样式2
-                        //对齐方式
-                        normalStyle.Alignment = HorizontalAlignment.Left;
-                        //边框
-                        normalStyle.BorderBottom = BorderStyle.Thin;
-                        normalStyle.BorderLeft = BorderStyle.Thin;
-                        normalStyle.BorderRight = BorderStyle.Thin;
-                        normalStyle.BorderTop = BorderStyle.Thin;
-                        //对齐方式 "其它的"
-                        normalStyle_else.Alignment = HorizontalAlignment.Center;
-                        //边框
-                        normalStyle_else.BorderBottom = BorderStyle.Thin;
-                        normalStyle_else.BorderLeft = BorderStyle.Thin;
-                        normalStyle_else.BorderRight = BorderStyle.Thin;
-                        normalStyle_else.BorderTop = BorderStyle.Thin;
-                        //字体
-                        var font_normal = workbook.CreateFont();
-                        font_normal.FontName = "Arial";
-                        font_normal.FontHeightInPoints = 10;
-                        font_normal.IsBold = false;//加粗
-                        normalStyle.SetFont(font_normal);
-                        normalStyle_else.SetFont(font_normal);
                         if (k == 0)
                         {
                             // Body rows repeat the header layout, with the first value merged over

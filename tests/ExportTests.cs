@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -49,6 +52,42 @@ namespace DataAnalysis.Tests
             Assert.Equal(59, first.GetCell(3).NumericCellValue);
             Assert.Equal("°C", first.GetCell(4).StringCellValue);
             Assert.Equal(2, data.LastRowNum);
+        }
+
+        // Past the format's cell style limit when every cell gets styles of its own.
+        [Theory]
+        [InlineData(".xls", 3, 700)]
+        [InlineData(".xlsx", 40, 820)]
+        public void LargeTableIsExported(string extension, int columns, int rows)
+        {
+            DataTable table = new DataTable();
+            for (int k = 0; k < columns; k++)
+            {
+                table.Columns.Add("Column " + k);
+            }
+            for (int i = 0; i < rows; i++)
+            {
+                table.Rows.Add(Enumerable.Repeat(i.ToString(), columns).ToArray());
+            }
+            string path = Path.Combine(Path.GetTempPath(), "large_test" + extension);
+            File.Delete(path);
+            string[,] info = new string[3, 3];
+            DataTable[] tables = new DataTable[] { table };
+            string[] names = new string[] { "Measurement parameters" };
+            Point[] location = new Point[] { new Point(7, 0) };
+            if (extension == ".xls")
+            {
+                CloseMessageBoxes(() => form.Export_ForUp03(path, tables, names, location, 1, null, info, new List<int>()));
+            }
+            else
+            {
+                CloseMessageBoxes(() => form.Export_ForUp07(path, tables, names, location, 1, null, info, new List<int>()));
+            }
+
+            using (FileStream file = File.OpenRead(path))
+            {
+                Assert.Equal((rows - 1).ToString(), WorkbookFactory.Create(file).GetSheetAt(0).GetRow(7 + rows).GetCell(columns).StringCellValue);
+            }
         }
 
         [Fact]
