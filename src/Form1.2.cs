@@ -152,10 +152,8 @@ namespace 数据分析处理软件
                             case "System.Int32":
                             case "System.Int64":
                             case "System.Byte":
-                                int intV = 0;
-                                // Int16, Int32, Int64 and Byte values are all read as int. Int64
-                                // values outside the int range fail to parse and are written as 0.
-                                int.TryParse(cellValue, out intV);
+                                long intV = 0;
+                                long.TryParse(cellValue, out intV);
                                 cell.SetCellValue(intV);
                                 break;
                             case "System.Decimal":
@@ -436,13 +434,15 @@ namespace 数据分析处理软件
                 // File.Create overwrites any existing file. Only failures from here on are
                 // reported as "Save failed"; earlier exceptions, such as an unreadable picture,
                 // reach the caller.
-                FileStream fileo = File.Create(excelName);
-                hssfworkbook.Write(fileo);
-                fileo.Position = 0;
-                fileo.Flush();
-                hssfworkbook.Close();
-                fileo.Close();
-                fileo.Dispose();
+                using (FileStream fileo = File.Create(excelName))
+                {
+                    hssfworkbook.Write(fileo);
+                    fileo.Position = 0;
+                    fileo.Flush();
+                    hssfworkbook.Close();
+                    fileo.Close();
+                    fileo.Dispose();
+                }
                 MessageBox.Show("Save successfully");
             }
             catch
@@ -762,7 +762,7 @@ namespace 数据分析处理软件
                         int index = str.IndexOf("%");
                         //清除%的同时转为数字
                         str = str.Substring(0, index);
-                        ((TextBox)sender).Text = Convert.ToDouble(str, CultureInfo.InvariantCulture).ToString("#.#") + "%";
+                        ((TextBox)sender).Text = Convert.ToDouble(str, CultureInfo.InvariantCulture).ToString("#0.#") + "%";
                     }
                 }
                 catch

@@ -326,10 +326,8 @@ namespace 数据分析处理软件
                             case "System.Int32":
                             case "System.Int64":
                             case "System.Byte":
-                                int intV = 0;
-                                // Int64 values are parsed as int, so any value outside the Int32
-                                // range fails to parse and is written as 0.
-                                int.TryParse(drValue, out intV);
+                                long intV = 0;
+                                long.TryParse(drValue, out intV);
                                 cell.SetCellValue(intV);
                                 break;
                             case "System.Decimal": //浮点型
@@ -606,10 +604,12 @@ namespace 数据分析处理软件
             {
                 // File.Create overwrites any existing file at excelName. Every exception while
                 // writing is caught and reported only as a failed save.
-                System.IO.FileStream nExcelFileStream = System.IO.File.Create(excelName);
-                workbook.Write(nExcelFileStream);
-                workbook.Close();
-                nExcelFileStream.Close();
+                using (System.IO.FileStream nExcelFileStream = System.IO.File.Create(excelName))
+                {
+                    workbook.Write(nExcelFileStream);
+                    workbook.Close();
+                    nExcelFileStream.Close();
+                }
                 MessageBox.Show("Save successfully");
             }
             catch
