@@ -352,8 +352,8 @@ namespace 数据分析处理软件
             }
 
             //数据图片插入
-            int rowIndex_pic = 5;
-            int colIndex_pic = 18;
+            int colIndex_pic = 5;
+            int rowIndex_pic = 18;
             if (!string.IsNullOrEmpty(picFilePath))
             {
                 byte[] bytes = System.IO.File.ReadAllBytes(picFilePath);
@@ -363,7 +363,7 @@ namespace 数据分析处理软件
                 // In XSSFClientAnchor the fifth and sixth arguments are column then row, so this
                 // anchor starts at column 5, row 18. Resize then stretches the picture from that
                 // corner.
-                XSSFClientAnchor anchor = new XSSFClientAnchor(0, 0, 100, 50, rowIndex_pic, colIndex_pic, rowIndex_pic + 1, colIndex_pic + 1);
+                XSSFClientAnchor anchor = new XSSFClientAnchor(0, 0, 100, 50, colIndex_pic, rowIndex_pic, colIndex_pic + 1, rowIndex_pic + 1);
                 XSSFPicture pict = (XSSFPicture)patriarch.CreatePicture(anchor, pictureIdx);
                 pict.Resize(11.02, 15);
             }
