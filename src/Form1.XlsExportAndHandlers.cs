@@ -516,8 +516,7 @@ namespace 数据分析处理软件
                     if (isChange_measure_value_4)
                     {
                         x_measure_value_4 = convertM_sAndFt_s(x_measure_value_4, true);
-                        string s = x_measure_value_4.ToString("#0.###");
-                        t_measure_value_4.Text = s;
+                        t_measure_value_4.Text = x_measure_value_4.ToString("#0.###");
                     }
                 }
                 catch
@@ -536,8 +535,7 @@ namespace 数据分析处理软件
                     if (isChange_measure_value_4)
                     {
                         x_measure_value_4 = convertM_sAndFt_s(x_measure_value_4, false);
-                        string s = x_measure_value_4.ToString("#0.###");
-                        t_measure_value_4.Text = s;
+                        t_measure_value_4.Text = x_measure_value_4.ToString("#0.###");
                     }
                 }
                 catch
@@ -569,8 +567,7 @@ namespace 数据分析处理软件
                     if (isChange_paramSettng_value_1)
                     {
                         x_paramSetting_value_1 = convertMMAndInch(x_paramSetting_value_1, true);
-                        string s = x_paramSetting_value_1.ToString("#0.###");
-                        tb_paramSetting_value_1.Text = s;
+                        tb_paramSetting_value_1.Text = x_paramSetting_value_1.ToString("#0.###");
                     }
                 }
                 catch
@@ -582,8 +579,7 @@ namespace 数据分析处理软件
                     if (isChange_paramSettng_value_2)
                     {
                         x_paramSetting_value_2 = convertMMAndInch(x_paramSetting_value_2, true);
-                        string s = x_paramSetting_value_2.ToString("#0.###");
-                        tb_paramSetting_value_2.Text = s;
+                        tb_paramSetting_value_2.Text = x_paramSetting_value_2.ToString("#0.###");
                     }
                 }
                 catch
@@ -594,8 +590,7 @@ namespace 数据分析处理软件
                     if (isChange_paramSettng_value_5)
                     {
                         x_paramSetting_value_5 = convertM_sAndFt_s(x_paramSetting_value_5, true);
-                        string s = x_paramSetting_value_5.ToString("#0.###");
-                        tb_paramSetting_value_5.Text = s;
+                        tb_paramSetting_value_5.Text = x_paramSetting_value_5.ToString("#0.###");
                     }
                 }
                 catch
@@ -606,8 +601,7 @@ namespace 数据分析处理软件
                     if (isChange_paramSettng_value_8)
                     {
                         x_paramSetting_value_8 = convertMMAndInch(x_paramSetting_value_8, true);
-                        string s = x_paramSetting_value_8.ToString("#0.###");
-                        tb_paramSetting_value_8.Text = s;
+                        tb_paramSetting_value_8.Text = x_paramSetting_value_8.ToString("#0.###");
                     }
                 }
                 catch
@@ -629,8 +623,7 @@ namespace 数据分析处理软件
                     if (isChange_paramSettng_value_1)
                     {
                         x_paramSetting_value_1 = convertMMAndInch(x_paramSetting_value_1, false);
-                        string s = x_paramSetting_value_1.ToString("#0.###");
-                        tb_paramSetting_value_1.Text = s;
+                        tb_paramSetting_value_1.Text = x_paramSetting_value_1.ToString("#0.###");
                     }
                 }
                 catch
@@ -641,8 +634,7 @@ namespace 数据分析处理软件
                     if (isChange_paramSettng_value_2)
                     {
                         x_paramSetting_value_2 = convertMMAndInch(x_paramSetting_value_2, false);
-                        string s = x_paramSetting_value_2.ToString("#0.###");
-                        tb_paramSetting_value_2.Text = s;
+                        tb_paramSetting_value_2.Text = x_paramSetting_value_2.ToString("#0.###");
                     }
                 }
                 catch
@@ -653,8 +645,7 @@ namespace 数据分析处理软件
                     if (isChange_paramSettng_value_5)
                     {
                         x_paramSetting_value_5 = convertM_sAndFt_s(x_paramSetting_value_5, false);
-                        string s = x_paramSetting_value_5.ToString("#0.###");
-                        tb_paramSetting_value_5.Text = s;
+                        tb_paramSetting_value_5.Text = x_paramSetting_value_5.ToString("#0.###");
                     }
                 }
                 catch
@@ -665,8 +656,7 @@ namespace 数据分析处理软件
                     if (isChange_paramSettng_value_8)
                     {
                         x_paramSetting_value_8 = convertMMAndInch(x_paramSetting_value_8, false);
-                        string s = x_paramSetting_value_8.ToString("#0.###");
-                        tb_paramSetting_value_8.Text = s;
+                        tb_paramSetting_value_8.Text = x_paramSetting_value_8.ToString("#0.###");
                     }
                 }
                 catch
@@ -762,7 +752,7 @@ namespace 数据分析处理软件
                         int index = str.IndexOf("%");
                         //清除%的同时转为数字
                         str = str.Substring(0, index);
-                        ((TextBox)sender).Text = Convert.ToDouble(str, CultureInfo.InvariantCulture).ToString("#0.#") + "%";
+                        text.Text = Convert.ToDouble(str, CultureInfo.InvariantCulture).ToString("#0.#") + "%";
                     }
                 }
                 catch
