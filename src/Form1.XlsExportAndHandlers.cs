@@ -208,7 +208,7 @@ namespace 数据分析处理软件
             //字体
             IFont hFont0 = hssfworkbook.CreateFont();
             hFont0.FontHeightInPoints = 14;
-            hFont0.Boldweight = 700;
+            hFont0.IsBold = true;
             hFont0.FontName = "Arial";
             hStyle0.SetFont(hFont0);
             hStyle0.Alignment = HorizontalAlignment.Left;

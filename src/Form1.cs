@@ -218,7 +218,7 @@ namespace 数据分析处理软件
                 //填充樣式
                 headStyle.FillPattern = FillPattern.SolidForeground;
                 //設置背景色
-                headStyle.FillForegroundColor = 55;
+                headStyle.FillForegroundColor = NPOI.HSSF.Util.HSSFColor.Grey40Percent.Index;
                 //字体
                 var font = workbook.CreateFont();
                 font.FontName = "Arial";
@@ -382,7 +382,7 @@ namespace 数据分析处理软件
             row0.Height = 700;
             IFont font0 = workbook.CreateFont();
             font0.FontHeightInPoints = 14;
-            font0.Boldweight = 700;
+            font0.IsBold = true;
             font0.FontName = "Arial";
             style0.SetFont(font0);
             style0.Alignment = HorizontalAlignment.Left;
