@@ -13,7 +13,7 @@ namespace 数据分析处理软件
 {
     public partial class Form1 : Form
     {
-        public static string[] Y_axis_withoutUnit_lables =new string[] {
+        public static string[] Y_axis_withoutUnit_labels =new string[] {
                 "Flow rate",
                 "Flow velocity",
                 "Net totalizer",
@@ -26,7 +26,7 @@ namespace 数据分析处理软件
                 "CH2 temperature"
             };
         /// <summary>
-        /// Values 0 to 9 match the index order of Y_axis_withoutUnit_lables, so the two must be
+        /// Values 0 to 9 match the index order of Y_axis_withoutUnit_labels, so the two must be
         /// reordered together. DEFAULT_LINESTYLE (10) is one past the last label and indexing that
         /// array with it throws.
         /// </summary>
@@ -60,7 +60,7 @@ namespace 数据分析处理软件
         #region 跨线程控件回调 委托
         private delegate void setControlEnableHandler(Control control, bool status);
         private delegate void setDTPHandler(DateTimePicker dtp, DateTime dt);
-        private delegate void setTextBoxHander(TextBox tb, string content);
+        private delegate void setTextBoxHandler(TextBox tb, string content);
         #endregion
     }
     static class Program

@@ -415,7 +415,7 @@ namespace 数据分析处理软件
                     CellRangeAddress region0 = new CellRangeAddress(0, 0, i * 2 + 1, i * 2 + 2);
                     sheet2.AddMergedRegion(region0);
                     ICell cell = rowheader.CreateCell(2 * i + 1);
-                    cell.SetCellValue(Y_axis_withoutUnit_lables[datalist[i] - 1]);//-1主要是下标从0开始
+                    cell.SetCellValue(Y_axis_withoutUnit_labels[datalist[i] - 1]);//-1主要是下标从0开始
                     cell.CellStyle = cellheader;
                     cell = rowheader.CreateCell(2 * i + 2);
                     cell.CellStyle = cellheader;
@@ -564,7 +564,7 @@ namespace 数据分析处理软件
                     // Conversion uses the stored double, not the displayed text, so the "#0.###"
                     // rounding does not build up over repeated toggles. For example, 100 mm shows
                     // as 3.937 inch and converts back to 100.
-                    if (isChange_paramSettng_value_1)
+                    if (isChange_paramSetting_value_1)
                     {
                         x_paramSetting_value_1 = convertMMAndInch(x_paramSetting_value_1, true);
                         tb_paramSetting_value_1.Text = x_paramSetting_value_1.ToString("#0.###");
@@ -576,7 +576,7 @@ namespace 数据分析处理软件
                 // Each value has its own try, so one failed conversion does not stop the others.
                 try
                 {
-                    if (isChange_paramSettng_value_2)
+                    if (isChange_paramSetting_value_2)
                     {
                         x_paramSetting_value_2 = convertMMAndInch(x_paramSetting_value_2, true);
                         tb_paramSetting_value_2.Text = x_paramSetting_value_2.ToString("#0.###");
@@ -587,7 +587,7 @@ namespace 数据分析处理软件
                 }
                 try
                 {
-                    if (isChange_paramSettng_value_5)
+                    if (isChange_paramSetting_value_5)
                     {
                         x_paramSetting_value_5 = convertM_sAndFt_s(x_paramSetting_value_5, true);
                         tb_paramSetting_value_5.Text = x_paramSetting_value_5.ToString("#0.###");
@@ -598,7 +598,7 @@ namespace 数据分析处理软件
                 }
                 try
                 {
-                    if (isChange_paramSettng_value_8)
+                    if (isChange_paramSetting_value_8)
                     {
                         x_paramSetting_value_8 = convertMMAndInch(x_paramSetting_value_8, true);
                         tb_paramSetting_value_8.Text = x_paramSetting_value_8.ToString("#0.###");
@@ -620,7 +620,7 @@ namespace 数据分析处理软件
                 //数据改变
                 try
                 {
-                    if (isChange_paramSettng_value_1)
+                    if (isChange_paramSetting_value_1)
                     {
                         x_paramSetting_value_1 = convertMMAndInch(x_paramSetting_value_1, false);
                         tb_paramSetting_value_1.Text = x_paramSetting_value_1.ToString("#0.###");
@@ -631,7 +631,7 @@ namespace 数据分析处理软件
                 }
                 try
                 {
-                    if (isChange_paramSettng_value_2)
+                    if (isChange_paramSetting_value_2)
                     {
                         x_paramSetting_value_2 = convertMMAndInch(x_paramSetting_value_2, false);
                         tb_paramSetting_value_2.Text = x_paramSetting_value_2.ToString("#0.###");
@@ -642,7 +642,7 @@ namespace 数据分析处理软件
                 }
                 try
                 {
-                    if (isChange_paramSettng_value_5)
+                    if (isChange_paramSetting_value_5)
                     {
                         x_paramSetting_value_5 = convertM_sAndFt_s(x_paramSetting_value_5, false);
                         tb_paramSetting_value_5.Text = x_paramSetting_value_5.ToString("#0.###");
@@ -653,7 +653,7 @@ namespace 数据分析处理软件
                 }
                 try
                 {
-                    if (isChange_paramSettng_value_8)
+                    if (isChange_paramSetting_value_8)
                     {
                         x_paramSetting_value_8 = convertMMAndInch(x_paramSetting_value_8, false);
                         tb_paramSetting_value_8.Text = x_paramSetting_value_8.ToString("#0.###");
@@ -767,7 +767,7 @@ namespace 数据分析处理软件
             // The flag is raised first and lowered only if parsing fails, so it marks whether
             // x_paramSetting_value_1 holds the field's current value. Empty text fails and clears
             // it.
-            isChange_paramSettng_value_1 = true;
+            isChange_paramSetting_value_1 = true;
             try
             {
                 // With the invariant culture "." is the decimal point and "," is read as a
@@ -776,46 +776,46 @@ namespace 数据分析处理软件
             }
             catch
             {
-                isChange_paramSettng_value_1 = false;
+                isChange_paramSetting_value_1 = false;
             }
         }
 
         private void tb_paramSetting_value_2_Leave(object sender, EventArgs e)
         {
-            isChange_paramSettng_value_2 = true;//只要有更改就需要变化
+            isChange_paramSetting_value_2 = true;//只要有更改就需要变化
             try
             {
                 x_paramSetting_value_2 = Convert.ToDouble(tb_paramSetting_value_2.Text, CultureInfo.InvariantCulture);
             }
             catch
             {
-                isChange_paramSettng_value_2 = false;
+                isChange_paramSetting_value_2 = false;
             }
         }
         
         private void tb_paramSetting_value_5_Leave(object sender, EventArgs e)
         {
-            isChange_paramSettng_value_5 = true;
+            isChange_paramSetting_value_5 = true;
             try
             {
                 x_paramSetting_value_5 = Convert.ToDouble(tb_paramSetting_value_5.Text, CultureInfo.InvariantCulture);
             }
             catch
             {
-                isChange_paramSettng_value_5 = false;
+                isChange_paramSetting_value_5 = false;
             }
         }
 
         private void tb_paramSetting_value_8_Leave(object sender, EventArgs e)
         {
-            isChange_paramSettng_value_8 = true;
+            isChange_paramSetting_value_8 = true;
             try
             {
                 x_paramSetting_value_8 = Convert.ToDouble(tb_paramSetting_value_8.Text, CultureInfo.InvariantCulture);
             }
             catch
             {
-                isChange_paramSettng_value_8 = false;
+                isChange_paramSetting_value_8 = false;
             }
         }
 

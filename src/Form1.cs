@@ -34,10 +34,10 @@ namespace 数据分析处理软件
         // Each x_ value holds its text box's number while its isChange_ flag is set (see the Leave handlers).
         private bool isChange_measure_value_4;
         private double x_measure_value_4;
-        private bool isChange_paramSettng_value_1;
-        private bool isChange_paramSettng_value_2;
-        private bool isChange_paramSettng_value_5;
-        private bool isChange_paramSettng_value_8;
+        private bool isChange_paramSetting_value_1;
+        private bool isChange_paramSetting_value_2;
+        private bool isChange_paramSetting_value_5;
+        private bool isChange_paramSetting_value_8;
         private double x_paramSetting_value_1;
         private double x_paramSetting_value_2;
         private double x_paramSetting_value_5;
@@ -46,9 +46,9 @@ namespace 数据分析处理软件
         public Form1()
         {
             InitializeComponent();
-            for (int k = 0; k < Y_axis_withoutUnit_lables.Length; k++)
+            for (int k = 0; k < Y_axis_withoutUnit_labels.Length; k++)
             {
-                dgv_range.Rows.Add(Y_axis_withoutUnit_lables[k], "-1000000000", "1000000000", true);
+                dgv_range.Rows.Add(Y_axis_withoutUnit_labels[k], "-1000000000", "1000000000", true);
             }
             for (int i = 0; i < Fileinfo.Length; i++)
             {
@@ -62,7 +62,7 @@ namespace 数据分析处理软件
             pane.YAxis.Title.Text = "Value";
         }
 
-        // The unit of each measurement, in the order of Y_axis_withoutUnit_lables.
+        // The unit of each measurement, in the order of Y_axis_withoutUnit_labels.
         private static readonly string[] Y_axis_units = new string[] {
                 "m³/h", "m/s", "m³", "m³", "m³", "kW", "kWh", "kWh", "°C", "°C"
             };
@@ -87,7 +87,7 @@ namespace 数据分析处理软件
                     for (int k = 0; k < 10; k++)
                     {
                         // The columns are named after the labels, with "_" for each space.
-                        point.info[k] = Convert.ToDouble(row[Y_axis_withoutUnit_lables[k].Replace(' ', '_')]);
+                        point.info[k] = Convert.ToDouble(row[Y_axis_withoutUnit_labels[k].Replace(' ', '_')]);
                     }
                     ls_data_Filtered_show.Add(point);
                 }
@@ -105,7 +105,7 @@ namespace 数据分析处理软件
                     {
                         points.Add(new XDate(point.date), point.info[k]);
                     }
-                    pane.AddCurve(Y_axis_withoutUnit_lables[k], points, colors.NextColor, SymbolType.None);
+                    pane.AddCurve(Y_axis_withoutUnit_labels[k], points, colors.NextColor, SymbolType.None);
                 }
                 zedGraphControl1.AxisChange();
                 zedGraphControl1.Invalidate();
@@ -587,7 +587,7 @@ namespace 数据分析处理软件
                     CellRangeAddress mergedTime1 = new CellRangeAddress(0, 0, i * 2 + 1, i * 2 + 2);
                     sheet_new.AddMergedRegion(mergedTime1);
                     cell1 = row1.CreateCell(i * 2 + 1);
-                    cell1.SetCellValue(Y_axis_withoutUnit_lables[datalist[i] - 1]);
+                    cell1.SetCellValue(Y_axis_withoutUnit_labels[datalist[i] - 1]);
                     cell1.CellStyle = cellStyle1;
                     cell1 = row1.CreateCell(i * 2 + 2);
                     cell1.CellStyle = cellStyle1;
