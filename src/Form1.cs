@@ -71,20 +71,20 @@ namespace 数据分析处理软件
         {
             try
             {
-                // Min of measurement k in b[k], its Max in b[k + 10].
-                double[] b = new double[20];
-                for (int k = 0; k < 10; k++)
+                // Min of measurement k in bounds[k], its Max ten places on, in the argument order of getUserInfo.
+                double[] bounds = new double[2 * Y_axis_withoutUnit_labels.Length];
+                for (int k = 0; k < Y_axis_withoutUnit_labels.Length; k++)
                 {
-                    b[k] = Convert.ToDouble(dgv_range.Rows[k].Cells[1].Value, CultureInfo.InvariantCulture);
-                    b[k + 10] = Convert.ToDouble(dgv_range.Rows[k].Cells[2].Value, CultureInfo.InvariantCulture);
+                    bounds[k] = Convert.ToDouble(dgv_range.Rows[k].Cells[1].Value, CultureInfo.InvariantCulture);
+                    bounds[k + Y_axis_withoutUnit_labels.Length] = Convert.ToDouble(dgv_range.Rows[k].Cells[2].Value, CultureInfo.InvariantCulture);
                 }
-                DataTable dt = getUserInfo(tb_tableName.Text, b[0], b[1], b[2], b[3], b[4], b[5], b[6], b[7], b[8], b[9],
-                    b[10], b[11], b[12], b[13], b[14], b[15], b[16], b[17], b[18], b[19]);
+                DataTable dt = getUserInfo(tb_tableName.Text, bounds[0], bounds[1], bounds[2], bounds[3], bounds[4], bounds[5], bounds[6], bounds[7], bounds[8], bounds[9],
+                    bounds[10], bounds[11], bounds[12], bounds[13], bounds[14], bounds[15], bounds[16], bounds[17], bounds[18], bounds[19]);
                 ls_data_Filtered_show.Clear();
                 foreach (DataRow row in dt.Rows)
                 {
-                    SampleData_points point = new SampleData_points { date = (DateTime)row["Time"], info = new double[10], units = Y_axis_units };
-                    for (int k = 0; k < 10; k++)
+                    SampleData_points point = new SampleData_points { date = (DateTime)row["Time"], info = new double[Y_axis_withoutUnit_labels.Length], units = Y_axis_units };
+                    for (int k = 0; k < Y_axis_withoutUnit_labels.Length; k++)
                     {
                         // The columns are named after the labels, with "_" for each space.
                         point.info[k] = Convert.ToDouble(row[Y_axis_withoutUnit_labels[k].Replace(' ', '_')]);
@@ -94,7 +94,7 @@ namespace 数据分析处理软件
                 GraphPane pane = zedGraphControl1.GraphPane;
                 pane.CurveList.Clear();
                 ColorSymbolRotator colors = new ColorSymbolRotator();
-                for (int k = 0; k < 10; k++)
+                for (int k = 0; k < Y_axis_withoutUnit_labels.Length; k++)
                 {
                     if (!Convert.ToBoolean(dgv_range.Rows[k].Cells[3].Value))
                     {
@@ -148,7 +148,7 @@ namespace 数据分析处理软件
             string[] names = new string[] { "Measurement parameters", "Setting parameters" };
             Point[] location = new Point[] { new Point(7, 0), new Point(7, 5) };
             List<int> datalist = new List<int>();
-            for (int k = 0; k < 10; k++)
+            for (int k = 0; k < Y_axis_withoutUnit_labels.Length; k++)
             {
                 if (Convert.ToBoolean(dgv_range.Rows[k].Cells[3].Value))
                 {
