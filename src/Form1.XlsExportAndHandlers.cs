@@ -73,7 +73,7 @@ namespace 数据分析处理软件
                     }
                 }
 
-                //set time cell style
+                //set first column cell style
                 ICellStyle cellStyle1 = hssfworkbook.CreateCellStyle();
                 cellStyle1.Alignment = HorizontalAlignment.Left;
                 cellStyle1.BorderBottom = BorderStyle.Thin;
@@ -108,7 +108,7 @@ namespace 数据分析处理软件
                         
                         ICell cell;
 
-                        //merge two cells for the time column
+                        //merge two cells for the first column
                         if (i == 0)
                         {
                             sheet1.AddMergedRegion(new CellRangeAddress(currentRow, currentRow, location[k].Y, location[k].Y + 1));
@@ -692,7 +692,7 @@ namespace 数据分析处理软件
             // A table name cannot be a parameter, so it is bracket-quoted with "]" doubled to keep
             // it inside the identifier. All values go in as parameters. BETWEEN includes both
             // ends, and rows with NULL in any of the ten filtered columns never match.
-            string sql4 = String.Concat("select * from [" + tableName.Replace("]", "]]") + "]", " where (Time between @startTime and @endTime)"
+            string sql = String.Concat("select * from [" + tableName.Replace("]", "]]") + "]", " where (Time between @startTime and @endTime)"
                 + " and (Flow_rate between @textbox_1_min and  @textbox_1_max)"
                 + " and (Flow_velocity between @textbox_2_min and  @textbox_2_max)"
                 + " and (Net_totalizer between @textbox_3_min and  @textbox_3_max)"
@@ -704,7 +704,7 @@ namespace 数据分析处理软件
                 + " and (CH1_temperature between @textbox_9_min and  @textbox_9_max)"
                 + " and (CH2_temperature between @textbox_10_min and  @textbox_10_max)" + " order by Time");
 
-            cmd.CommandText = sql4;
+            cmd.CommandText = sql;
             // SQL Server reads the unseparated yyyyMMdd form the same way under any language or
             // date-format setting. The bounds come from the date pickers, not from the arguments.
             cmd.Parameters.AddWithValue("@startTime", dtp_startTime.Value.ToString("yyyyMMdd HH:mm:ss"));

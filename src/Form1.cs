@@ -232,14 +232,14 @@ namespace 数据分析处理软件
                     // in A:B, C, D and so on.
                     if (j == 0)
                     {
-                        NPOI.SS.Util.CellRangeAddress mergedTime1 = new NPOI.SS.Util.CellRangeAddress(location[i].X, location[i].X, location[i].Y, location[i].Y + 1);
-                        sheet.AddMergedRegion(mergedTime1);
+                        NPOI.SS.Util.CellRangeAddress mergedFirstColumn = new NPOI.SS.Util.CellRangeAddress(location[i].X, location[i].X, location[i].Y, location[i].Y + 1);
+                        sheet.AddMergedRegion(mergedFirstColumn);
                         rowHeader.CreateCell(location[i].Y + dtSources[i].Columns[j].Ordinal).SetCellValue(dtSources[i].Columns[j].ColumnName);
                         rowHeader.GetCell(location[i].Y + dtSources[i].Columns[j].Ordinal).CellStyle = headStyle;
                         // The second cell of the merge is created and styled only so the header
                         // border and fill cover the whole merged area.
-                        ICell cell_time11 = rowHeader.CreateCell(location[i].Y + 1 + dtSources[i].Columns[j].Ordinal);
-                        cell_time11.CellStyle = headStyle;
+                        ICell cell2 = rowHeader.CreateCell(location[i].Y + 1 + dtSources[i].Columns[j].Ordinal);
+                        cell2.CellStyle = headStyle;
                     }
                     else
                     {
@@ -285,8 +285,8 @@ namespace 数据分析处理软件
                         {
                             // Body rows repeat the header layout, with the first value merged over
                             // two cells.
-                            NPOI.SS.Util.CellRangeAddress mergedTime2 = new NPOI.SS.Util.CellRangeAddress(rowIndex, rowIndex, location[i].Y, location[i].Y + 1);
-                            sheet.AddMergedRegion(mergedTime2);
+                            NPOI.SS.Util.CellRangeAddress mergedFirstColumn = new NPOI.SS.Util.CellRangeAddress(rowIndex, rowIndex, location[i].Y, location[i].Y + 1);
+                            sheet.AddMergedRegion(mergedFirstColumn);
                             cell = row.CreateCell(location[i].Y);//创建单元格
                             cell.CellStyle = normalStyle;
                             ICell cell2 = row.CreateCell(location[i].Y + 1);
@@ -584,8 +584,8 @@ namespace 数据分析处理软件
                 for (int i = 0; i < datalist.Count; i++)
                 {
                     // The header for each measurement is merged over its value and unit columns.
-                    CellRangeAddress mergedTime1 = new CellRangeAddress(0, 0, i * 2 + 1, i * 2 + 2);
-                    sheet_new.AddMergedRegion(mergedTime1);
+                    CellRangeAddress mergedHeader = new CellRangeAddress(0, 0, i * 2 + 1, i * 2 + 2);
+                    sheet_new.AddMergedRegion(mergedHeader);
                     cell1 = row1.CreateCell(i * 2 + 1);
                     cell1.SetCellValue(Y_axis_withoutUnit_labels[datalist[i] - 1]);
                     cell1.CellStyle = cellStyle1;
