@@ -440,8 +440,6 @@ namespace 数据分析处理软件
                     fileo.Position = 0;
                     fileo.Flush();
                     hssfworkbook.Close();
-                    fileo.Close();
-                    fileo.Dispose();
                 }
                 MessageBox.Show("Save successfully");
             }

@@ -608,7 +608,6 @@ namespace 数据分析处理软件
                 {
                     workbook.Write(nExcelFileStream);
                     workbook.Close();
-                    nExcelFileStream.Close();
                 }
                 MessageBox.Show("Save successfully");
             }
