@@ -21,7 +21,7 @@ namespace 数据分析处理软件
     public partial class Form1 : Form
     {
         #region Export_ForUp03
-        //Method of derived tables (including pictures) to excel
+        //Method of exporting tables (including pictures) to excel 97-2003 (.xls)
         public void Export_ForUp03(string excelName, DataTable[] dtSources, string[] dataTableNames, Point[] location, int len, string picFilePath, string[,] info, List<int> datalist)
         {
             HSSFWorkbook hssfworkbook = new HSSFWorkbook();
@@ -681,7 +681,7 @@ namespace 数据分析处理软件
         }
 
         //检索物理数据库
-        public DataTable getUserInfo(string tableName, double tb_1_min, double tb_2_min, double tb_3_min, double tb_4_min, double tb_5_min, double tb_6_min, double tb_7_min, double tb_8_min, double tb_9_min, double tb_10_min, double tb_1_max, double tb_2_max, double tb_3_max, double tb_4_max, double tb_5_max, double tb_6_max, double tb_7_max, double tb_8_max, double tb_9_max, double tb_10_max)
+        public DataTable getFlowRecords(string tableName, double tb_1_min, double tb_2_min, double tb_3_min, double tb_4_min, double tb_5_min, double tb_6_min, double tb_7_min, double tb_8_min, double tb_9_min, double tb_10_min, double tb_1_max, double tb_2_max, double tb_3_max, double tb_4_max, double tb_5_max, double tb_6_max, double tb_7_max, double tb_8_max, double tb_9_max, double tb_10_max)
         {
             // "ConnStr" must exist in the application config; otherwise the lookup yields null and
             // this line throws.

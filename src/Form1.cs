@@ -71,14 +71,14 @@ namespace 数据分析处理软件
         {
             try
             {
-                // Min of measurement k in bounds[k], its Max ten places on, in the argument order of getUserInfo.
+                // Min of measurement k in bounds[k], its Max ten places on, in the argument order of getFlowRecords.
                 double[] bounds = new double[2 * Y_axis_withoutUnit_labels.Length];
                 for (int k = 0; k < Y_axis_withoutUnit_labels.Length; k++)
                 {
                     bounds[k] = Convert.ToDouble(dgv_range.Rows[k].Cells[1].Value, CultureInfo.InvariantCulture);
                     bounds[k + Y_axis_withoutUnit_labels.Length] = Convert.ToDouble(dgv_range.Rows[k].Cells[2].Value, CultureInfo.InvariantCulture);
                 }
-                DataTable dt = getUserInfo(tb_tableName.Text, bounds[0], bounds[1], bounds[2], bounds[3], bounds[4], bounds[5], bounds[6], bounds[7], bounds[8], bounds[9],
+                DataTable dt = getFlowRecords(tb_tableName.Text, bounds[0], bounds[1], bounds[2], bounds[3], bounds[4], bounds[5], bounds[6], bounds[7], bounds[8], bounds[9],
                     bounds[10], bounds[11], bounds[12], bounds[13], bounds[14], bounds[15], bounds[16], bounds[17], bounds[18], bounds[19]);
                 ls_data_Filtered_show.Clear();
                 foreach (DataRow row in dt.Rows)
@@ -181,7 +181,7 @@ namespace 数据分析处理软件
 
         #region 数据源批处理excel
         /// <summary>
-        /// For up 07
+        /// For Excel 2007 and up (.xlsx)
         /// </summary>
         public void Export_ForUp07(string excelName, DataTable[] dtSources, string[] dataTableNames, Point[] location, int len, string picFilePath, string[,] info, List<int> datalist)
         {
